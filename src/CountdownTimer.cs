@@ -187,13 +187,12 @@ public class CountdownTimer : MonoBehaviour {
                 while (theChosenOne == prefCheck)
                 {
                     Debug.Log("Forcing Reroll");
-                    // Inside the loop the value is reseeded and rerolled exactly as on entry, and
-                    // each candidate is written straight back to the same key.
+                    // Inside the loop the value is reseeded and rerolled exactly as on entry.
                     Random.seed = primes[Random.Range(0, primes.Length)];
                     theChosenOne = Random.Range(0, charScenarios.Length);
-                    PlayerPrefs.SetInt("currScenario", theChosenOne);
-                    prefCheck = PlayerPrefs.GetInt("currScenario");
                 }
+                // This run's layout is stored, so the next run differs from it.
+                PlayerPrefs.SetInt("currScenario", theChosenOne);
             }
             Debug.Log("CURRENT SCENARIO: " + theChosenOne);
 
@@ -365,9 +364,9 @@ public class CountdownTimer : MonoBehaviour {
                     Debug.Log("Forcing Reroll");
                     Random.seed = primes[Random.Range(0, primes.Length)];
                     theChosenOne = Random.Range(0, charScenarios.Length);
-                    PlayerPrefs.SetInt("currScenario", theChosenOne);
-                    prefCheck = PlayerPrefs.GetInt("currScenario");
                 }
+                // This run's layout is stored, so the next run differs from it.
+                PlayerPrefs.SetInt("currScenario", theChosenOne);
             }
 
             Debug.Log("CURRENT SCENARIO: " + theChosenOne);
@@ -578,9 +577,9 @@ public class CountdownTimer : MonoBehaviour {
                     Debug.Log("Forcing Reroll");
                     Random.seed = primes[Random.Range(0, primes.Length)];
                     theChosenOne = Random.Range(0, charScenarios.Length);
-                    PlayerPrefs.SetInt("currScenario", theChosenOne);
-                    prefCheck = PlayerPrefs.GetInt("currScenario");
                 }
+                // This run's layout is stored, so the next run differs from it.
+                PlayerPrefs.SetInt("currScenario", theChosenOne);
             }
             Debug.Log("CURRENT SCENARIO: " + theChosenOne);
 

@@ -10,9 +10,6 @@ public class StandardGUI : MonoBehaviour {
 
 	public static StandardGUI instance;
 
-	public GUISkin skin;
-	public Texture2D fader;
-
 	//Help at startup
 	public bool toggle1 = true;
 	public float soundLevel = 1f;
@@ -27,7 +24,6 @@ public class StandardGUI : MonoBehaviour {
 	const float barHeight = 100f;
 
 	LevelSwitcher levelSwitcher;
-	bool loading;
 	float fadeTarget;
 
 	// The in-level menu: 0 on screen, 1 off screen.
@@ -67,7 +63,6 @@ public class StandardGUI : MonoBehaviour {
 	/// Fades to opaque, clears the temporary effects, loads the level and keeps its root.
 	/// </summary>
 	public IEnumerator LoadLevel (string levelName) {
-		loading = true;
 		fadeTarget = 1f;
 		while (currentFaderOpacity < 1f) {
 			currentFaderOpacity = Mathf.MoveTowards(currentFaderOpacity, 1f, Time.deltaTime / fadeSeconds);
@@ -84,7 +79,6 @@ public class StandardGUI : MonoBehaviour {
 		// The load runs at the end of this frame.
 		yield return null;
 		currentlyLoadedLevelRoot = GameObject.FindGameObjectWithTag("Level");
-		loading = false;
 	}
 
 	/// <summary>
@@ -126,7 +120,6 @@ public class StandardGUI : MonoBehaviour {
 	/// Fades out, loads the main-menu scene and shows the main menu.
 	/// </summary>
 	public IEnumerator QuitToMainMenu () {
-		loading = true;
 		fadeTarget = 1f;
 		while (currentFaderOpacity < 1f) {
 			currentFaderOpacity = Mathf.MoveTowards(currentFaderOpacity, 1f, Time.deltaTime / fadeSeconds);
@@ -144,7 +137,6 @@ public class StandardGUI : MonoBehaviour {
 		barTop = 0f;
 		barBottom = 0f;
 		LoadLevelStatuses();
-		loading = false;
 		yield return StartCoroutine(FadeOut());
 	}
 
@@ -202,9 +194,6 @@ public class StandardGUI : MonoBehaviour {
 	}
 
 	void OnGUI () {
-		if (skin != null) {
-			GUI.skin = skin;
-		}
 		GUI.depth = 0;
 		float w = Screen.width;
 		float h = Screen.height;
@@ -221,11 +210,11 @@ public class StandardGUI : MonoBehaviour {
 			float x = (w - bw) / 2f + panelPositions[0].x * w;
 			float rowH = (h - 2f * barHeight) / 4f;
 			float y = barHeight + rowH * 0.1f;
-			if (GUI.Button(new Rect(x, y, bw, rowH * 0.8f), "Play") && !loading) {
+			if (GUI.Button(new Rect(x, y, bw, rowH * 0.8f), "Play")) {
 				levelSwitcher.StartCoroutine(levelSwitcher.PlayNextLevel("Level1"));
 			}
 			y += rowH;
-			if (GUI.Button(new Rect(x, y, bw, rowH * 0.8f), "Level Select") && !loading) {
+			if (GUI.Button(new Rect(x, y, bw, rowH * 0.8f), "Level Select")) {
 				levelSwitcher.StartCoroutine(levelSwitcher.ShowLevelSelect());
 			}
 			y += rowH;
@@ -243,7 +232,7 @@ public class StandardGUI : MonoBehaviour {
 			for (int i = 0; i < levelStatuses.Length; i++) {
 				Rect cell = new Rect(left + (i % 3) * w * 0.3f, h * 0.1f + (i / 3) * h * 0.25f, cellW, cellH);
 				string level = "Level" + (i + 1);
-				if (GUI.Button(cell, "Level " + (i + 1) + "\n" + StatusText(levelStatuses[i])) && !loading) {
+				if (GUI.Button(cell, "Level " + (i + 1) + "\n" + StatusText(levelStatuses[i]))) {
 					if (levelStatuses[i] == -1) {
 						Debug.Log(level + " is locked");
 					} else {
@@ -252,7 +241,7 @@ public class StandardGUI : MonoBehaviour {
 					}
 				}
 			}
-			if (GUI.Button(new Rect((w - cellW) / 2f + panelPositions[3].x * w, h * 0.85f, cellW, h * 0.12f), "Back") && !loading) {
+			if (GUI.Button(new Rect((w - cellW) / 2f + panelPositions[3].x * w, h * 0.85f, cellW, h * 0.12f), "Back")) {
 				HideLevelSelect();
 				// From a level (Level9's Exit) the main menu needs its own scene.
 				if (currentlyLoadedLevelRoot != null) {
@@ -277,7 +266,7 @@ public class StandardGUI : MonoBehaviour {
 			if (GUI.Button(new Rect((w - bw) / 2f, h * 0.3f, bw, bh), "Resume")) {
 				StartCoroutine(ShowPauseMenu());
 			}
-			if (GUI.Button(new Rect((w - bw) / 2f, h * 0.55f, bw, bh), "Quit") && !loading) {
+			if (GUI.Button(new Rect((w - bw) / 2f, h * 0.55f, bw, bh), "Quit")) {
 				levelSwitcher.StartCoroutine(levelSwitcher.QuitToMainMenu());
 			}
 		}
@@ -286,12 +275,7 @@ public class StandardGUI : MonoBehaviour {
 		if (currentFaderOpacity > 0f) {
 			Color previous = GUI.color;
 			GUI.color = new Color(previous.r, previous.g, previous.b, currentFaderOpacity);
-			Rect full = new Rect(0, 0, w, h);
-			if (fader != null) {
-				GUI.DrawTexture(full, fader);
-			} else {
-				GUI.Box(full, "");
-			}
+			GUI.Box(new Rect(0, 0, w, h), "");
 			GUI.color = previous;
 		}
 	}

@@ -166,10 +166,13 @@ namespace UnityEngine
 
 		public static float value { get { return (Next() & 0x7FFFFF) / (float)0x7FFFFF; } }
 
-		/// <summary>The upper bound is excluded, and an empty range returns min.</summary>
+		/// <summary>
+		/// The upper bound is excluded, and an empty range returns min. Scaled by multiplying, so
+		/// CountdownTimer's reroll over its 31 prime seeds reaches every other layout from each.
+		/// </summary>
 		public static int Range(int min, int max)
 		{
-			return max > min ? min + (int)(Next() % (uint)(max - min)) : min;
+			return max > min ? min + (int)(((ulong)Next() * (ulong)(max - min)) >> 32) : min;
 		}
 
 		public static float Range(float min, float max) { return min + (max - min) * value; }
