@@ -191,7 +191,8 @@ namespace UnityEngine
 				if (target.destroyed)
 					continue;
 				var go = target as GameObject;
-				IEnumerable<Component> dying = go != null ? go.transform.Subtree().SelectMany(t => t.gameObject.components).ToList() : new List<Component> { (Component)target };
+				bool whole = go is GameObject;
+				IEnumerable<Component> dying = whole ? go.transform.Subtree().SelectMany(t => t.gameObject.components).ToList() : new List<Component> { (Component)target };
 				foreach (Behaviour b in dying.OfType<Behaviour>().Where(b => b.isActiveAndEnabled && b.awakened))
 					Call(b, "OnDisable");
 				foreach (Component c in dying.Where(c => c.awakened))
@@ -199,17 +200,18 @@ namespace UnityEngine
 				foreach (Component c in dying)
 				{
 					c.destroyed = true;
-					if (go == null)
+					if (!whole)
 						c.gameObject.components.Remove(c);
-					coroutines.RemoveAll(r => r.owner == c);
+					coroutines.RemoveAll(r => ReferenceEquals(r.owner, c));
 				}
-				if (go != null)
-					foreach (Transform t in go.transform.Subtree().ToList())
-					{
-						t.gameObject.destroyed = t.destroyed = true;
-						objects.Remove(t.gameObject);
-					}
-				if (go != null && go.transform.parent != null)
+				if (!whole)
+					continue;
+				foreach (Transform t in go.transform.Subtree().ToList())
+				{
+					t.gameObject.destroyed = t.destroyed = true;
+					objects.Remove(t.gameObject);
+				}
+				if ((object)go.transform.parent != null)
 					go.transform.parent.children.Remove(go.transform);
 			}
 		}
