@@ -33,7 +33,7 @@ public static class Scenes
 		Make("ComponentFactoryStarter").AddComponent<ComponentFactoryStarterBehaviour>();
 		Make("RenderQueueSorter").AddComponent<RenderQueueSorter>().queueGroups = new[] {
 			new RenderQueueSorter.QueueGroup { queue = 3100, materials = new[] { new Material("mask"), null } } };
-		Make("Main Camera").AddComponent<Camera>();
+		Make("Main Camera").AddComponent<KeepAliveBehaviour>();
 	}
 
 	static void BuildLevel(int n)
@@ -41,7 +41,8 @@ public static class Scenes
 		bool challenge = n >= 7;
 		GameObject camera = Make(challenge ? "ARCameraWithTimer" : "ARCamera", "ARCamera");
 		camera.transform.position = new Vector3(0f, 0f, -10f);
-		camera.AddComponent<Camera>();
+		camera.AddComponent<QCARBehaviour>();
+		camera.AddComponent<WebCamBehaviour>();
 		camera.AddComponent<AudioSource>();
 		GUIController reticle = camera.AddComponent<GUIController>();
 		reticle.reticle = Texture("reticle");
