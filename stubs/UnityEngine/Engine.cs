@@ -83,7 +83,6 @@ namespace UnityEngine
 					Object.Destroy(go);
 				ProcessDestroys();
 			}
-			Application.loadedLevelName = name;
 			pendingAwake = new List<Component>();
 			scenes[name]();
 			List<Component> made = pendingAwake;
@@ -303,8 +302,6 @@ namespace UnityEngine
 
 	public static class Application
 	{
-		public static string loadedLevelName;
-
 		/// <summary>The scene loads at the end of the frame.</summary>
 		public static void LoadLevel(string name) { Engine.pendingScene = name; }
 	}

@@ -10,7 +10,6 @@ namespace UnityEngine
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
 		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0f); }
 		public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
-		public override string ToString() { return string.Format("({0:F1}, {1:F1})", x, y); }
 	}
 
 	public struct Vector3
@@ -44,16 +43,6 @@ namespace UnityEngine
 		public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
 		public static Quaternion identity { get { return new Quaternion(0f, 0f, 0f, 1f); } }
 		public static Quaternion Inverse(Quaternion q) { return new Quaternion(-q.x, -q.y, -q.z, q.w); }
-		public static Quaternion Euler(float ex, float ey, float ez)
-		{
-			// Unity's order: z, then x, then y.
-			return Axis(0f, 1f, 0f, ey) * Axis(1f, 0f, 0f, ex) * Axis(0f, 0f, 1f, ez);
-		}
-		static Quaternion Axis(float ax, float ay, float az, float degrees)
-		{
-			float h = degrees * Mathf.Deg2Rad / 2f, s = (float)Math.Sin(h);
-			return new Quaternion(ax * s, ay * s, az * s, (float)Math.Cos(h));
-		}
 		public static Quaternion operator *(Quaternion a, Quaternion b)
 		{
 			return new Quaternion(
@@ -67,7 +56,6 @@ namespace UnityEngine
 			Quaternion r = q * new Quaternion(v.x, v.y, v.z, 0f) * Inverse(q);
 			return new Vector3(r.x, r.y, r.z);
 		}
-		public override string ToString() { return string.Format("({0:F1}, {1:F1}, {2:F1}, {3:F1})", x, y, z, w); }
 	}
 
 	public struct Rect
@@ -123,7 +111,6 @@ namespace UnityEngine
 		public static int CeilToInt(float f) { return (int)Math.Ceiling(f); }
 		public static int RoundToInt(float f) { return (int)Math.Round(f, MidpointRounding.ToEven); }
 		public static float Min(float a, float b) { return Math.Min(a, b); }
-		public static float Max(float a, float b) { return Math.Max(a, b); }
 		public static float Clamp(float f, float min, float max) { return f < min ? min : f > max ? max : f; }
 		public static float Clamp01(float f) { return Clamp(f, 0f, 1f); }
 		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
@@ -164,8 +151,6 @@ namespace UnityEngine
 			return s3;
 		}
 
-		public static float value { get { return (Next() & 0x7FFFFF) / (float)0x7FFFFF; } }
-
 		/// <summary>
 		/// The upper bound is excluded, and an empty range returns min. Scaled by multiplying, so
 		/// CountdownTimer's reroll over its 31 prime seeds reaches every other layout from each.
@@ -174,7 +159,5 @@ namespace UnityEngine
 		{
 			return max > min ? min + (int)(((ulong)Next() * (ulong)(max - min)) >> 32) : min;
 		}
-
-		public static float Range(float min, float max) { return min + (max - min) * value; }
 	}
 }

@@ -301,7 +301,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		Transform parentTransform;
 		internal readonly List<Transform> children = new List<Transform>();
@@ -342,8 +342,6 @@ namespace UnityEngine
 		{
 			return children.FirstOrDefault(c => c.name == childName);
 		}
-
-		public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
 
 		internal void SetParentLocal(Transform value)
 		{
