@@ -8,6 +8,8 @@ public static class Scenes
 	public const string First = "Start";
 	static readonly string[] characters = { "The Manager", "The Gossip", "The Slacker", "The Geek", "The HR Rep", "The CEO" };
 	static readonly string[] fonts = { "font1x", "font2x", "font3x", "fontSmall", "fontSmallMed", "fontMed", "fontMedLarge", "fontLarge", "fontXLarge" };
+	// An asset shared by the scenes: the first scene's RenderQueueSorter sorts it, the levels' mask uses it.
+	static readonly Material maskOut = new Material("maskOut");
 
 	public static void Register()
 	{
@@ -32,7 +34,7 @@ public static class Scenes
 		Make("BravatecSocialCallback").AddComponent<BravatecSocialCallback>();
 		Make("ComponentFactoryStarter").AddComponent<ComponentFactoryStarterBehaviour>();
 		Make("RenderQueueSorter").AddComponent<RenderQueueSorter>().queueGroups = new[] {
-			new RenderQueueSorter.QueueGroup { queue = 3100, materials = new[] { new Material("mask"), null } } };
+			new RenderQueueSorter.QueueGroup { queue = 3100, materials = new[] { maskOut, null } } };
 		Make("Main Camera").AddComponent<KeepAliveBehaviour>();
 	}
 
@@ -71,7 +73,7 @@ public static class Scenes
 		word.AddComponent<TurnOffWordBehaviour>();
 		GameObject mask = Make("MaskPlaceholder", "Untagged", root.transform);
 		Renderer(mask, "mask").sharedMaterials = new[] { new Material("mask"), new Material("mask") };
-		BehaviourComponentFactory.Instance.AddMaskOutBehaviour(mask).maskMaterial = new Material("maskOut");
+		BehaviourComponentFactory.Instance.AddMaskOutBehaviour(mask).maskMaterial = maskOut;
 		GameObject buildings = Make("Buildings3D", "Untagged", root.transform);
 		Renderer(buildings, "placeholderBox");
 		buildings.AddComponent<MeshFilter>();
