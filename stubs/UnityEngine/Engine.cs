@@ -275,8 +275,8 @@ namespace UnityEngine
 		internal bool Ready()
 		{
 			if (owner.destroyed || !owner.gameObject.activeInHierarchy)
-				return (done = true) && false;
-			return waitingFor != null ? waitingFor.done : Time.time >= resumeAt;
+				done = true;
+			return !done && (waitingFor != null ? waitingFor.done : Time.time >= resumeAt);
 		}
 
 		internal void Step()
@@ -295,6 +295,7 @@ namespace UnityEngine
 			waitingFor = routine.Current as Coroutine;
 			var wait = routine.Current as WaitForSeconds;
 			resumeAt = Time.time + (wait == null ? 0f : wait.seconds);
+			// A yield of null resumes next frame.
 			if (wait == null && waitingFor == null)
 				resumeAt = Time.time + Engine.frameTime / 2f;
 		}
