@@ -3,7 +3,6 @@
 // native dialogs would report. The game's own log goes to standard error.
 using System;
 using System.Globalization;
-using System.IO;
 using System.Linq;
 using System.Text;
 using com.torvevia.social;

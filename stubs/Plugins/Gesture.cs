@@ -15,7 +15,6 @@ public static class Gesture
     public static event Action<DragInfo> onDraggingE;
     public static event Action<Vector2> onDraggingEndE;
 
-    public static void Touch(Vector2 pos) { if (onTouchE != null) onTouchE(pos); }
     public static void Dragging(DragInfo info) { if (onDraggingE != null) onDraggingE(info); }
     public static void DraggingEnd(Vector2 pos) { if (onDraggingEndE != null) onDraggingEndE(pos); }
 }

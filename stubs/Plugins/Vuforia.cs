@@ -14,7 +14,6 @@ public class TrackableBehaviour : MonoBehaviour
     private Status mStatus = Status.UNKNOWN;
     private readonly List<ITrackableEventHandler> mHandlers = new List<ITrackableEventHandler>();
 
-    public Status CurrentStatus { get { return mStatus; } }
     public string TrackableName { get { return gameObject.name; } }
 
     public void RegisterTrackableEventHandler(ITrackableEventHandler handler)

@@ -53,12 +53,6 @@ namespace UnityEngine
 			return map[original];
 		}
 
-		public static Object Instantiate(Object original)
-		{
-			Transform t = (original as GameObject ?? ((Component)original).gameObject).transform;
-			return Instantiate(original, t.position, t.rotation);
-		}
-
 		/// <summary>Active scene objects only; where several match, the one made last.</summary>
 		public static Object FindObjectOfType(Type type)
 		{
@@ -88,8 +82,6 @@ namespace UnityEngine
 		internal bool inScene;
 		public string tag = "Untagged";
 
-		public GameObject() : this("New Game Object") { }
-
 		/// <summary>A new object joins the loaded scene.</summary>
 		public GameObject(string name)
 		{
@@ -102,7 +94,6 @@ namespace UnityEngine
 
 		readonly Transform ownTransform;
 		public Transform transform { get { return ownTransform; } }
-		public GameObject gameObject { get { return this; } }
 		public bool activeInHierarchy
 		{
 			get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
@@ -209,14 +200,12 @@ namespace UnityEngine
 		public GameObject gameObject { get { return owner; } internal set { owner = value; } }
 		public Transform transform { get { return owner.transform; } }
 		public override string name { get { return owner.name; } set { owner.name = value; } }
-		public string tag { get { return owner.tag; } set { owner.tag = value; } }
 		public Renderer renderer { get { return owner.renderer; } }
 		public AudioSource audio { get { return owner.audio; } }
 		public Collider collider { get { return owner.collider; } }
 		public Rigidbody rigidbody { get { return owner.rigidbody; } }
 
 		public T GetComponent<T>() where T : class { return owner.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return owner.GetComponent(type); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive) where T : class { return owner.GetComponentsInChildren<T>(includeInactive); }
 		public void SendMessage(string methodName, object value = null) { owner.SendMessage(methodName, value); }
 
