@@ -59,7 +59,7 @@ public class CollisionManager : MonoBehaviour {
 		masterGameController = arCamera.GetComponent<MasterGameController> ();
 		masterGameController.playedSlingshotStretch = false;
 		
-		if (pointMultiplier != 1) {
+		if (multiplierText.text != "") {
 			pointMultiplier = 1;
 			multiplierText.text = pointMultiplier + "x";
 		}

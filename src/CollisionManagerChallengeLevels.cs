@@ -170,7 +170,7 @@ public class CollisionManagerChallengeLevels : MonoBehaviour {
 		
 		multiplierText = GameObject.FindGameObjectWithTag ("Multiplier").GetComponent<GUIText> ();
 		
-		if (pointMultiplier != 1) {
+		if (multiplierText.text != "") {
 			pointMultiplier = 1;
 			multiplierText.text = pointMultiplier + "x";
 		}

@@ -803,8 +803,8 @@ public class CountdownTimer : MonoBehaviour {
 
         // The prompt coroutine is started at most once per sighting of the marker and waits for
         // any tutorial to close. shownReadySetGo blocks a second start while one is already
-        // running.
-        if (!shownReadySetGo && h.showFound && !masterGameControllerChallengeLevels.showTutorial)
+        // running, and hideReadySetGo any start once the prompt has finished.
+        if (!shownReadySetGo && !hideReadySetGo && h.showFound && !masterGameControllerChallengeLevels.showTutorial)
         {
             Debug.Log("STARTING COROUTINE FOR THE READY SET GO");
             StartCoroutine("ReadySetGo");
@@ -996,7 +996,7 @@ public class CountdownTimer : MonoBehaviour {
                 }
                 if (h.showFound && charSixActive)
                 {
-                    characterSix.parent.renderer.enabled = true;
+                    charSix.renderer.enabled = true;
                     characterSix.gameObject.SetActiveRecursively(true);
                 }
                 else
@@ -1158,7 +1158,7 @@ public class CountdownTimer : MonoBehaviour {
                     charSixActive = true;
                 }
 
-                if (timeRemaining < 0)
+                if (timeRemaining < 1)
                 {
                     timeRemaining = 0;
 

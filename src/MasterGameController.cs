@@ -183,8 +183,8 @@ public class MasterGameController : MonoBehaviour {
 
 		h = imageTarget.GetComponent<DefaultTrackableEventHandler>();
 		
-		// Any value at index 8 other than -1 counts as the challenge level being unlocked.
-		if (LevelStatus.Get (8) != -1)
+		// Any value at index 6 (Level7) other than -1 counts as the challenge level being unlocked.
+		if (LevelStatus.Get (6) != -1)
 		{
 			unlockedLevel7 = true;
 		}
@@ -192,9 +192,6 @@ public class MasterGameController : MonoBehaviour {
 		//Crosshair rectangle
 		crosshairWidth = 128.0f;
 		crosshairHeight = 128.0f;
-		// The crosshair is centred on screen. Example: on 960x640 with 128x128 the rect is (416,
-		// 256, 128, 128).
-		crosshairPos = new Rect((Screen.width / 2) - (crosshairWidth / 2.0f),(Screen.height / 2) - (crosshairHeight / 2.0f), crosshairWidth, crosshairHeight);
 		
 		trackingLostWarning = GameObject.FindGameObjectWithTag("TrackingLostWarning").GetComponent<GUITexture>();
 		// The warning icon starts hidden. Update shows it whenever tracking is lost or the player
@@ -345,6 +342,9 @@ public class MasterGameController : MonoBehaviour {
 			Debug.Log("No preset resolution detected: " + Screen.width + " / " + Screen.height);		
 			SetupInterfaceAndroid800();
 		}
+		// The crosshair is centred on screen. Example: on 960x640 with 128x128 the rect is (416,
+		// 256, 128, 128).
+		crosshairPos = new Rect((Screen.width / 2) - (crosshairWidth / 2.0f),(Screen.height / 2) - (crosshairHeight / 2.0f), crosshairWidth, crosshairHeight);
 	}
 	
 	/// <summary>
@@ -1565,7 +1565,7 @@ public class MasterGameController : MonoBehaviour {
 		scoreText.material = font2xMaterial;
 		ammoText.material = font2xMaterial;
 		multiplierText.material = font2xMaterial;
-		highScoreText.material = font3xMaterial;
+		highScoreText.material = font2xMaterial;
 	
 		scoreSummaryRect = new Rect((Screen.width * 0.2f), (Screen.height * 0.05f), (Screen.width * 0.6f), (Screen.height * 0.9f));
 		scoreSummaryHorizontalGridRect = new Rect((Screen.width * 0.27f), (Screen.height * 0.36f), (Screen.width * 0.7f), (Screen.height * 0.3f));

@@ -253,11 +253,6 @@ public class MasterGameControllerChallengeLevels : MonoBehaviour {
 		crosshairWidth = 128;
 		crosshairHeight = 128;
 		
-		// The crosshair rect is built here from the 128x128 size and is not rebuilt after the
-		// SetupInterface calls below change crosshairWidth/Height, so those later sizes do not
-		// affect where it is drawn.
-		crosshairPos = new Rect (Screen.width/2 - crosshairWidth/2, (Screen.height/2 - crosshairHeight/2), crosshairWidth, crosshairHeight);
-		
 		
 		//------------------------------------------------------ Get handle to the tracking lost warning object -//
 		trackingLostWarning = GameObject.FindGameObjectWithTag("TrackingLostWarning").GetComponent<GUITexture>();
@@ -474,6 +469,8 @@ public class MasterGameControllerChallengeLevels : MonoBehaviour {
 			
 			SetupInterfaceAndroid800();
 		}
+		// The crosshair rect is built once the SetupInterface call above has set its size.
+		crosshairPos = new Rect (Screen.width/2 - crosshairWidth/2, (Screen.height/2 - crosshairHeight/2), crosshairWidth, crosshairHeight);
 	}
 
 	/// <summary>
@@ -896,7 +893,7 @@ public class MasterGameControllerChallengeLevels : MonoBehaviour {
 		}
 	
 		// The tutorial shows when help-at-startup is on, or when level seven has never been
-		// completed. Tapping the panel closes it until LateUpdate sets it again.
+		// completed. Tapping the panel closes it.
 		if(showTutorial && sGUI.toggle1){
 			GUI.depth = 4;
 			if ( GUI.Button( scoreSummaryRect, GUIContent.none, skin.box)  )
@@ -934,7 +931,8 @@ public class MasterGameControllerChallengeLevels : MonoBehaviour {
 	
 	/// <summary>
 	/// The first LateUpdate does the setup that needs StandardGUI.instance, after every Start has
-	/// run. Later frames keep the tutorial flag in step with the saved preference.
+	/// run. With help at startup off, later frames close the tutorial once level seven is marked as
+	/// played.
 	/// </summary>
 	void LateUpdate () {
 		if(!checkedLoadedLevelRoot){
@@ -1035,8 +1033,6 @@ public class MasterGameControllerChallengeLevels : MonoBehaviour {
 			if(!sGUI.toggle1){
 				if(PlayerPrefs.HasKey("hasPlayedLevelSeven") ){
 					showTutorial = false;
-				}else{
-					showTutorial = true;
 				}
 			}
 		}

@@ -55,17 +55,17 @@ public class MaterialSwitcher : MonoBehaviour {
 	// Update is called once per frame
 	void Update ()
 	{
-		// Only the first set flag is handled, in the order low, medium, bullseye. This check
-		// repeats every frame until ResetTexture clears the flags.
-		if(lowHit)
+		// Only the first set flag is handled, in the order low, medium, bullseye. Its play flag
+		// keeps the sequence to one run until ResetTexture clears the flags.
+		if(lowHit && !playLow)
 		{
 			StartCoroutine ("PlayTextureLow");
 			playLow = true;
-		}else if(medHit)
+		}else if(medHit && !playMed)
 		{
 			StartCoroutine ("PlayTextureMed");
 			playMed = true;
-		}else if(bullseye)
+		}else if(bullseye && !playBull)
 		{
 			StartCoroutine ("PlayTextureBullseye");
 			playBull = true;

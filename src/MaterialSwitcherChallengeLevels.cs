@@ -97,15 +97,15 @@ public class MaterialSwitcherChallengeLevels : MonoBehaviour {
 			characterTaunts = characterThreeTaunts;
 		}
 		
-		// Only the first set flag is handled, in the order low, medium, bullseye. The check
-		// repeats every frame until ResetTexture clears that flag.
-		if(lowHit)
+		// Only the first set flag is handled, in the order low, medium, bullseye. hasTauntPlayed,
+		// set as a sequence starts, keeps it to one run until ResetTexture clears that flag.
+		if(lowHit && !hasTauntPlayed)
 		{
 			StartCoroutine ("PlayTextureLow");
-		}else if(medHit)
+		}else if(medHit && !hasTauntPlayed)
 		{
 			StartCoroutine ("PlayTextureMed");
-		}else if(bullseye)
+		}else if(bullseye && !hasTauntPlayed)
 		{
 			StartCoroutine ("PlayTextureBullseye");
 		}

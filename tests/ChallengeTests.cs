@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -40,6 +42,14 @@ public class ChallengeTests
 			Assert.Equal(1, LevelStatus.Get(6));
 			Assert.Equal(0, LevelStatus.Get(7));
 			Assert.Equal("Challenge Level #2 Unlocked!", EtceteraAndroid.alert.message);
+			// Tracked again after the end, the countdown stays over: the game logs no second end.
+			var log = new StringWriter();
+			TextWriter stderr = Console.Error;
+			Console.SetError(log);
+			foreach (string command in new[] { "lost", "found", "wait 3.5" })
+				host.Run(command);
+			Console.SetError(stderr);
+			Assert.DoesNotContain("Time is up!", log.ToString());
 			Assert.Empty(Engine.errors);
 		}
 	}

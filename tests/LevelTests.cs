@@ -270,5 +270,19 @@ public class LevelTests
 		Play.Open(host, 1);
 		Assert.DoesNotContain("How To Play", host.Run("look"));
 		Assert.Empty(Engine.errors);
+
+		using (var prefs = new Prefs("LevelStatus7\t0"))
+		{
+			host = Play.Start(prefs);
+			host.Run("tap Help at startup");
+			Play.Open(host, 8);
+			Assert.Contains("Label \"Challenge Mode!\"", host.Run("look"));
+			host.Run("tap 400 240");
+			host.Run("found");
+			host.Run("wait 3.5");
+			Assert.DoesNotContain("Challenge Mode!", host.Run("look"));
+			Play.Fire(host);
+			Assert.Contains("HUD Ammo: \"99/100\"", host.Run("look"));
+		}
 	}
 }

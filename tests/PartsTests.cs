@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using UnityEngine;
@@ -49,8 +50,13 @@ public class PartsTests
 			host.Run("look");
 			var switcher = GameObject.Find("ChallengeSwitcher").GetComponent<MaterialSwitcherChallengeLevels>();
 			switcher.medHit = true;
-			host.Run("wait 0.1");
-			Assert.StartsWith("One Med", Play.Texture("The Manager"));
+			var frames = new List<string>();
+			for (int i = 0; i < 6; i++)
+			{
+				host.Run("wait 0.01");
+				frames.Add(Play.Texture("The Manager"));
+			}
+			Assert.Equal(Enumerable.Range(0, 6).Select(i => "One Med " + i), frames);
 			Assert.Contains("One taunt", host.Run("look"));
 			host.Run("wait 1");
 			Assert.False(switcher.medHit);
